@@ -18,6 +18,8 @@ namespace GalvaTec
     [ComImport()]
     public class MatrixShowClass : _MatrixShow, __MatrixShow_Event, MatrixShow
     {
+        public virtual extern void _VtblGap7_482();
+
         /// <summary>
         /// DispIds must match the component's type library, because late-bound callers dispatch by
         /// these numbers.

@@ -38,6 +38,12 @@ namespace ValriTo
         float get_fN(
             [In] float fLambdaGamma);
 
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        [DispId(1745027073)]
+        float get_fT(
+            [In] float fGamma, 
+            [In] int lDegree);
+
         /// <summary>
         /// The result is an untyped VARIANT, so callers must cast it to whatever array shape the
         /// component returns. When lP is omitted, the order is 3.
@@ -166,6 +172,12 @@ namespace ValriTo
         [DispId(1745027072)]
         public virtual extern float get_fN(
             [In] float fLambdaGamma);
+
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        [DispId(1745027073)]
+        public virtual extern float get_fT(
+            [In] float fGamma, 
+            [In] int lDegree);
 
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [DispId(1610809352)]

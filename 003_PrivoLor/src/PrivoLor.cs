@@ -121,6 +121,9 @@ namespace PrivoLor {
      TypeLibType(((short)(36))), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("PrivoLor.__Math\0\0")]
     public class MathClass : _Math, Math, __Math_Event {
         
+        public virtual extern void _VtblGap7_482();
+        public virtual extern event __Math_AdvanceEventHandler Advance;
+        
         // Methods
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(0x60020001)]

@@ -62,7 +62,7 @@ namespace AxPrivoLor {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("afMxGenerate", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return this.ocx.afMxGenerate(lRows, lColumns, ref fValues);
+            return this.ocx.afMxGenerate(lRows, lColumns, fValues);
         }
         
         public virtual object vMxSelection(ref object vMXSource, ref int lTop, ref int lLeft, ref int lRows, ref int lColumns, [System.Runtime.InteropServices.Optional()] ref bool bValidate) {
