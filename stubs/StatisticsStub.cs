@@ -70,11 +70,13 @@ namespace Stubs
         {
             double[] x = Series(afMemory);
             double variance = Autocov(x, 0);
+            var correlation = new double[lP + 1];
+            for (int lag = 0; lag <= lP; lag++) correlation[lag] = Autocov(x, lag) / variance;
             var system = new double[lP, lP + 1];
             for (int i = 0; i < lP; i++)
             {
-                for (int j = 0; j < lP; j++) system[i, j] = Autocov(x, System.Math.Abs(i - j)) / variance;
-                system[i, lP] = Autocov(x, i + 1) / variance;
+                for (int j = 0; j < lP; j++) system[i, j] = correlation[System.Math.Abs(i - j)];
+                system[i, lP] = correlation[i + 1];
             }
             return system;
         }
