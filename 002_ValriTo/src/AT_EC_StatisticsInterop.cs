@@ -142,7 +142,7 @@ namespace ValriTo
 
         public void Dispose()
         {
-            this.Finalize();
+            typeof(__uscStatistics_EventProvider).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
     }

@@ -32,9 +32,9 @@ namespace ValriTo
     internal sealed partial class __uscStatistics_EventProvider
     {
         /// <summary>
-        /// Called by Dispose: unadvises every sink that is still connected.
+        /// Run by the garbage collector, or by Dispose: unadvises every sink that is still connected.
         /// </summary>
-        void Finalize()
+        ~__uscStatistics_EventProvider()
         {
             lock (this)
             {

@@ -20,9 +20,9 @@ namespace PrivoLor {
         }
         
         /// <summary>
-        /// Called by Dispose: unadvises every sink that is still connected.
+        /// Run by the garbage collector, or by Dispose: unadvises every sink that is still connected.
         /// </summary>
-        void Finalize() {
+        ~__Math_EventProvider() {
             lock(this) {
                 if ((m_ConnectionPoint == null)) {
                     return;

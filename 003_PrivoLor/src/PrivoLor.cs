@@ -108,7 +108,7 @@ namespace PrivoLor {
         }
         
         public void Dispose() {
-            this.Finalize();
+            typeof(__Math_EventProvider).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
     }
