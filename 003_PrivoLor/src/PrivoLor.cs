@@ -74,6 +74,9 @@ namespace PrivoLor {
         
         public void remove_Advance(__Math_AdvanceEventHandler handler) {
             lock(this) {
+                if ((m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int index;
                 int count = m_aEventSinkHelpers.Count;
                 for (index = 0; (index < count); index = (index + 1)) {
