@@ -13,7 +13,7 @@ namespace GalvaTec
     /// </summary>
     [Guid("86EE8062-3BD4-4C47-99AA-0540BFE21D91")]
     [ClassInterface(ClassInterfaceType.None)]
-    [TypeLibType(((short) (36)))]
+    [TypeLibType(TypeLibTypeFlags.FLicensed | TypeLibTypeFlags.FControl)]
     [ComSourceInterfaces("GalvaTec.__MatrixShow\0\0")]
     [ComImport()]
     public class MatrixShowClass : _MatrixShow, __MatrixShow_Event, MatrixShow
@@ -48,7 +48,7 @@ namespace GalvaTec
     /// <summary>
     /// _MatrixShow
     /// </summary>
-    [TypeLibType(((short) (4304)))]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     [Guid("CE684D59-86C5-4EB7-9C46-F75DACBDEDCB")]
     [ComImport()]
     public interface _MatrixShow

@@ -7,7 +7,7 @@ namespace GalvaTec
     /// <summary>
     /// GalvaTec.__MatrixShow_SinkHelper
     /// </summary>
-    [ClassInterface((short) 0)]
+    [ClassInterface(ClassInterfaceType.None)]
     internal sealed class __MatrixShow_SinkHelper : __MatrixShow
     {
         /// <summary>

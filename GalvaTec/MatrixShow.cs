@@ -19,7 +19,7 @@ namespace GalvaTec
     /// </summary>
     [Guid("E52E7655-BC4C-4B96-B292-4DFFA058590F")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeLibType(((short) (4240)))]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     public interface __MatrixShow
     {
@@ -29,7 +29,7 @@ namespace GalvaTec
     /// __MatrixShow_Event
     /// </summary>
     [ComEventInterface(typeof(__MatrixShow), typeof(__MatrixShow_EventProvider))]
-    [TypeLibType(((short) (16)))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public interface __MatrixShow_Event
     {

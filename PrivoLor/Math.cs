@@ -6,7 +6,7 @@ namespace PrivoLor {
     public interface Math : _Math, __Math_Event {
     }
     
-    [ComEventInterface(typeof(__Math), typeof(__Math_EventProvider)), TypeLibType(((short)(16))), ComVisible(false)]
+    [ComEventInterface(typeof(__Math), typeof(__Math_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
     public interface __Math_Event {
         
         event __Math_AdvanceEventHandler Advance;

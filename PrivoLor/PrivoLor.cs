@@ -121,7 +121,7 @@ namespace PrivoLor {
     /// event be attached through __Math_EventProvider.
     /// </summary>
     [ComImport, Guid("4A914C8B-061B-4A8C-A676-30CBDBCE91A3"),
-     TypeLibType(((short)(36))), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("PrivoLor.__Math\0\0")]
+     TypeLibType(TypeLibTypeFlags.FLicensed | TypeLibTypeFlags.FControl), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("PrivoLor.__Math\0\0")]
     public class MathClass : _Math, Math, __Math_Event {
         
         public virtual extern void _VtblGap7_482();
@@ -172,7 +172,7 @@ namespace PrivoLor {
         public virtual extern double dDeterminant([In, Out, MarshalAs(UnmanagedType.Struct)] ref object afMatrix, [In, Out, Optional, DefaultParameterValue(true)] ref bool bValidate);
     }
     
-    [ComImport, TypeLibType(((short)(0x10d0))), Guid("2C6D26C1-CE20-478D-BD82-D29EC02856FF")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), Guid("2C6D26C1-CE20-478D-BD82-D29EC02856FF")]
     public interface _Math {
         // Methods
         [SpecialName]
@@ -226,7 +226,7 @@ namespace PrivoLor {
     }
     
     [ComImport, Guid("ABC562B7-F328-489C-A1F3-75EF33CF8B30"),
-     TypeLibType(((short)(0x1090))), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+     TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface __Math {
         
         /// <summary>
