@@ -43,7 +43,7 @@ namespace AxValriTo
             {
                 throw new AxHost.InvalidActiveXStateException("dServiceDegree", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return (double)(ocx.dServiceDegree(ref afMemory));
+            return ocx.dServiceDegree(ref afMemory);
         }
 
         public virtual double dAverage([Optional] ref object afMemory)
@@ -52,7 +52,7 @@ namespace AxValriTo
             {
                 throw new AxHost.InvalidActiveXStateException("dAverage", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return (double)(ocx.dAverage(ref afMemory));
+            return ocx.dAverage(ref afMemory);
         }
 
         public virtual double dVariance([Optional] ref object afMemory)
@@ -61,7 +61,7 @@ namespace AxValriTo
             {
                 throw new AxHost.InvalidActiveXStateException("dVariance", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return (double)(ocx.dVariance(ref afMemory));
+            return ocx.dVariance(ref afMemory);
         }
 
         public virtual double dCovariance([Optional] ref object afMemoryA, [Optional] ref object afMemoryB)
@@ -70,7 +70,7 @@ namespace AxValriTo
             {
                 throw new AxHost.InvalidActiveXStateException("dCovariance", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return (double)(ocx.dCovariance(ref afMemoryA, ref afMemoryB));
+            return ocx.dCovariance(ref afMemoryA, ref afMemoryB);
         }
 
         public virtual double dDeterminationMeasurement([Optional] ref object afMemoryA, [Optional] ref object afMemoryB)
@@ -79,7 +79,7 @@ namespace AxValriTo
             {
                 throw new AxHost.InvalidActiveXStateException("dDeterminationMeasurement", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return (double)(ocx.dDeterminationMeasurement(ref afMemoryA, ref afMemoryB));
+            return ocx.dDeterminationMeasurement(ref afMemoryA, ref afMemoryB);
         }
 
         public virtual double dTheilInequality([Optional] ref object afMemoryOrigin, [Optional] ref object afMemoryForecast)
@@ -88,7 +88,7 @@ namespace AxValriTo
             {
                 throw new AxHost.InvalidActiveXStateException("dTheilInequality", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return (double)(ocx.dTheilInequality(ref afMemoryOrigin, ref afMemoryForecast));
+            return ocx.dTheilInequality(ref afMemoryOrigin, ref afMemoryForecast);
         }
 
         /// <summary>
@@ -104,17 +104,13 @@ namespace AxValriTo
             return ocx.adARMatrixGenerate(ref lP, ref afMemory);
         }
 
-        /// <summary>
-        /// The control's return value is cast to float, so a return of another boxed numeric type
-        /// throws InvalidCastException here.
-        /// </summary>
         public virtual float get_fN(float fLambdaGamma)
         {
             if (this.ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("get_fN", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return (float)(ocx.get_fN(fLambdaGamma));
+            return ocx.get_fN(fLambdaGamma);
         }
 
         public virtual float get_fT(float fGamma, int lDegree)
@@ -123,7 +119,7 @@ namespace AxValriTo
             {
                 throw new AxHost.InvalidActiveXStateException("get_fT", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return (float)(ocx.get_fT(fGamma, lDegree));
+            return ocx.get_fT(fGamma, lDegree);
         }
 
         /// <summary>
@@ -148,7 +144,7 @@ namespace AxValriTo
             {
                 throw new AxHost.InvalidActiveXStateException("dAutocov", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return (double)(ocx.dAutocov(ref lLag, ref afMemory));
+            return ocx.dAutocov(ref lLag, ref afMemory);
         }
         protected override void CreateSink()
         {

@@ -48,14 +48,14 @@ namespace GalvaTec
         /// </summary>
         private void Init()
         {
-            UCOMIConnectionPoint tmp = null;
+            UCOMIConnectionPoint connectionPoint = null;
             // The sixteen bytes use the Guid byte-array layout, where the first three fields are
             // little-endian. The resulting id selects the component's event source interface.
             System.Guid g = new System.Guid(new byte[] { 0x55, 0x76, 0x2e, 0xe5, 0x4c, 0xbc, 0x96, 0x4b, 0xb2, 0x92, 0x4d, 0xff, 0xa0, 0x58, 0x59, 0xf });
             // FindConnectionPoint reports failure as an exception through interop, so when the
-            // call returns, tmp holds the connection point for that interface.
-            m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-            this.m_ConnectionPoint = ((UCOMIConnectionPoint) (tmp));
+            // call returns, connectionPoint holds the connection point for that interface.
+            m_ConnectionPointContainer.FindConnectionPoint(ref g, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             // Sink helpers are tracked here so each one's cookie can be found again when it is
             // disconnected.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();

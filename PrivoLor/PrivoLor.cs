@@ -40,13 +40,13 @@ namespace PrivoLor {
         private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint;
         
         private void Init() {
-            System.Runtime.InteropServices.UCOMIConnectionPoint m_Connection = null;
+            System.Runtime.InteropServices.UCOMIConnectionPoint connectionPoint = null;
             // This GUID is the same one declared on the __Math source interface below, so the
             // connection point found is the one that raises Advance. Changing either value alone
             // breaks the pairing.
-            System.Guid tmp = new System.Guid(0xABC562B7, ((ushort)(0xF328)), ((ushort)(0x489C)), ((byte)(161)), ((byte)(243)), ((byte)(117)), ((byte)(239)), ((byte)(51)), ((byte)(207)), ((byte)(139)), ((byte)(48)));
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out m_Connection);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(m_Connection));
+            System.Guid g = new System.Guid(0xABC562B7, 0xF328, 0x489C, 161, 243, 117, 239, 51, 207, 139, 48);
+            m_ConnectionPointContainer.FindConnectionPoint(ref g, out connectionPoint);
+            m_ConnectionPoint = connectionPoint;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -63,7 +63,7 @@ namespace PrivoLor {
                 int cookie;
                 // Each handler gets its own sink object and its own Advise cookie. Removal can
                 // then unadvise exactly one subscription without touching the others.
-                m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                m_ConnectionPoint.Advise(helper, out cookie);
                 // The cookie must be kept. Unadvise in remove_Advance needs it to detach this
                 // particular sink.
                 helper.m_dwCookie = cookie;

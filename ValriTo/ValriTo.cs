@@ -119,15 +119,15 @@ namespace ValriTo
 
         private void Init()
         {
-            UCOMIConnectionPoint tmp;
+            UCOMIConnectionPoint connectionPoint;
             Guid g;
             // These bytes are the identifier of the event interface that the connection point is
             // looked up by. They must match the source interface the component declares.
             g = new Guid(new byte[] {0xd6, 0x87, 0x59, 0xf0, 0xbf, 0x61, 0x24, 0x45, 0xba, 0xc, 0xac, 0xfc, 0xc5, 0xf7, 0x42, 0x66});
             // If the container has no connection point for this identifier, the failing HRESULT
             // surfaces as a COMException, and m_ConnectionPoint stays unset.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-            this.m_ConnectionPoint = tmp;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             // The list keeps every sink helper that gets advised, so each cookie can later be
             // passed back to unadvise it.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
