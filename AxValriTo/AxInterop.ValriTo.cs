@@ -2,10 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using System.Windows.Forms.Design;
-using AxValriTo;
 using ValriTo;
-using System.Runtime.InteropServices.ComTypes;
 
 namespace AxValriTo
 {

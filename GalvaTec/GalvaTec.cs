@@ -2,10 +2,8 @@
 
 namespace GalvaTec
 {
-    using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using System.Runtime.InteropServices.ComTypes;
     
     
     /// <summary>

@@ -4,7 +4,6 @@ namespace ValriTo
 {
     using System;
     using System.Runtime.InteropServices;
-    using System.Runtime.InteropServices.ComTypes;
     using System.Runtime.CompilerServices;
     
     
