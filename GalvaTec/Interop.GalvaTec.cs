@@ -64,12 +64,12 @@ namespace GalvaTec
         /// <summary>
         /// Initializes a new instance of the <see cref="__MatrixShow_EventProvider"/> class.
         /// </summary>
-        /// <param name="aObject">A object.</param>
-        public __MatrixShow_EventProvider(object aObject)
+        /// <param name="container">The COM object whose connection points are used.</param>
+        public __MatrixShow_EventProvider(object container)
         {
             // The cast throws InvalidCastException unless the object implements the connection
             // point container.
-            m_ConnectionPointContainer = ((UCOMIConnectionPointContainer)(aObject));
+            m_ConnectionPointContainer = ((UCOMIConnectionPointContainer)(container));
         }
 
 
